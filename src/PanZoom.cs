@@ -977,6 +977,10 @@ namespace Montage
                 }
                 catch
                 {
+                    // The old bitmap is disposed: a blank one takes its place on screen and in
+                    // the scan that follows.
+                    chkImage = new Bitmap(1, 1);
+                    pctPanZoom.Image = chkImage;
                     MessageBox.Show(curEvent.ActiveTake.MediaPath + " could not be loaded.");
                     return new Size(0, 0);
                 }
