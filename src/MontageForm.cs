@@ -37,7 +37,7 @@ namespace Montage
 			this.myCC = cc;
 			Common.cVegas = vegas;
 
-			string progName = System.Reflection.Assembly.GetExecutingAssembly().CodeBase.Substring(8);
+			string progName = System.Reflection.Assembly.GetExecutingAssembly().Location;
 			// The settings file sits beside the assembly with the same base name, e.g.
 			// C:\x\Montage.config.
 			Common.parmFile = Path.GetDirectoryName(progName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(progName) + ".config";
