@@ -37,11 +37,6 @@ namespace ScriptPortal.Vegas
         public override bool IsVideo() { return true; }
     }
 
-    public class AudioTrack : Track
-    {
-        public override bool IsVideo() { return false; }
-    }
-
     public class TrackEvents : Collection<TrackEvent>
     {
         private readonly Track owner;
