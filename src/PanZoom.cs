@@ -524,11 +524,13 @@ namespace Montage
                         Point minyPoint = new Point();
                         Point maxyPoint = new Point();
 
-                        minxPoint = StartFacePoint;
-                        maxxPoint = StartFacePoint;
+                        // The extremes are in image pixels, as TrimArray is; StartFacePoint is
+                        // already in preview pixels.
+                        minxPoint = new Point(TrimArray[0].xc, TrimArray[0].yc);
+                        maxxPoint = minxPoint;
 
-                        minyPoint = StartFacePoint;
-                        maxyPoint = StartFacePoint;
+                        minyPoint = minxPoint;
+                        maxyPoint = minxPoint;
 
                         for (int i = 0; i < TrimCount; i++)
                         {
