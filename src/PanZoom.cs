@@ -55,7 +55,7 @@ namespace Montage
             PicBoxLocation.Y = 0;
 
             String myLogo;
-            myLogo = Common.progPath + @"MontageMagic\MM.jpg";
+            myLogo = Common.progPath + @"MontageMagic/MM.jpg";
 
             if (File.Exists(myLogo))
             {
@@ -63,7 +63,7 @@ namespace Montage
                 pctLOGO.Image = LogoImage;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\greenPix.png";
+            myLogo = Common.progPath + @"MontageMagic/greenPix.png";
 
             if (File.Exists(myLogo))
             {
@@ -71,7 +71,7 @@ namespace Montage
                 pctGreenPix.Image = LogoImage;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\greenOK.png";
+            myLogo = Common.progPath + @"MontageMagic/greenOK.png";
 
             if (File.Exists(myLogo))
             {
@@ -79,7 +79,7 @@ namespace Montage
                 pctGreenOK.Image = LogoImage;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\redPix.png";
+            myLogo = Common.progPath + @"MontageMagic/redPix.png";
 
             if (File.Exists(myLogo))
             {
@@ -87,7 +87,7 @@ namespace Montage
                 pctRedPix.Image = LogoImage;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\redOK.png";
+            myLogo = Common.progPath + @"MontageMagic/redOK.png";
 
             if (File.Exists(myLogo))
             {
@@ -95,7 +95,7 @@ namespace Montage
                 pctRedOK.Image = LogoImage;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\Save.png";
+            myLogo = Common.progPath + @"MontageMagic/Save.png";
 
             if (File.Exists(myLogo))
             {
@@ -103,7 +103,7 @@ namespace Montage
                 btnSave.Image = bmpSave;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\SavePrev.png";
+            myLogo = Common.progPath + @"MontageMagic/SavePrev.png";
 
             if (File.Exists(myLogo))
             {
@@ -111,7 +111,7 @@ namespace Montage
                 btnPrev.Image = bmpSave;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\SaveNext.png";
+            myLogo = Common.progPath + @"MontageMagic/SaveNext.png";
 
             if (File.Exists(myLogo))
             {
@@ -119,7 +119,7 @@ namespace Montage
                 btnNext.Image = bmpSave;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\EndEqStart.png";
+            myLogo = Common.progPath + @"MontageMagic/EndEqStart.png";
 
             if (File.Exists(myLogo))
             {
@@ -127,7 +127,7 @@ namespace Montage
                 btnMatch.Image = bmpSave;
             }
 
-            myLogo = Common.progPath + @"MontageMagic\Swap.png";
+            myLogo = Common.progPath + @"MontageMagic/Swap.png";
 
             if (File.Exists(myLogo))
             {
