@@ -24,6 +24,11 @@ namespace ScriptPortal.Vegas
             control.Dock = DockStyle.Fill;
             window.Controls.Add(control);
             window.Show();
+
+            // Under Mono a form scales its children after its own resize has laid them out; a
+            // second size lays them out again to the window.
+            window.Width = window.Width + 1;
+            window.Width = window.Width - 1;
         }
     }
 
