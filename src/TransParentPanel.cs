@@ -8,8 +8,9 @@ namespace Montage
     /// <summary>
     /// A see-through layer over the preview that holds one pan/crop frame: the box MyLeft, MyTop,
     /// MyWidth, MyHeight in preview pixels, drawn in MyBackColor and turned by Rotate degrees about
-    /// its centre. The layers lie one over the other, so each one draws every frame in listPanels
-    /// and hands the mouse to the frame under it. A resize of the layer takes up the My* values.
+    /// its centre. The frame is drawn on the picture itself, so the picture and whatever is drawn
+    /// straight onto it (the found faces) show through; the first layer in listPanels hands the
+    /// picture's mouse to the frame under it. A resize of the layer takes up the My* values.
     /// </summary>
     public class TransParentPanel : Panel
     {
@@ -41,11 +42,26 @@ namespace Montage
         private Point dragStart;
         private Rectangle frameStart;
 
-        public TransParentPanel()
+        /// <summary>
+        /// The layer's own window would hide what is drawn straight onto the picture, so it lies
+        /// left of the picture, out of sight, at its full size.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
-            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer |
-                ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
-            BackColor = Color.Transparent;
+            base.SetBoundsCore(-width, y, width, height, specified);
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+
+            if (Parent != null)
+            {
+                Parent.Paint += Picture_Paint;
+                Parent.MouseDown += Picture_MouseDown;
+                Parent.MouseMove += Picture_MouseMove;
+                Parent.MouseUp += Picture_MouseUp;
+            }
         }
 
         /// <summary>
@@ -102,13 +118,16 @@ namespace Montage
 
         private void Redraw()
         {
-            if (listPanels != null)
+            if (Parent != null)
             {
-                foreach (TransParentPanel p in listPanels)
-                {
-                    p.Invalidate();
-                }
+                Parent.Invalidate();
             }
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            Redraw();
         }
 
         /// <summary>
@@ -130,31 +149,22 @@ namespace Montage
             Redraw();
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        private void Picture_Paint(object sender, PaintEventArgs e)
         {
-            base.OnPaint(e);
-
-            if (listPanels == null)
+            if (Visible)
             {
-                return;
-            }
-            foreach (TransParentPanel p in listPanels)
-            {
-                if (p.Visible)
+                using (Pen pen = new Pen(MyBackColor, 2))
                 {
-                    using (Pen pen = new Pen(p.MyBackColor, 2))
-                    {
-                        e.Graphics.TranslateTransform(p.MyLeft + p.MyWidth / 2f - Left, p.MyTop + p.MyHeight / 2f - Top);
-                        e.Graphics.RotateTransform(p.rotate);
-                        e.Graphics.DrawRectangle(pen, -p.MyWidth / 2f, -p.MyHeight / 2f, p.MyWidth, p.MyHeight);
-                        e.Graphics.ResetTransform();
-                    }
+                    e.Graphics.TranslateTransform(MyLeft + MyWidth / 2f, MyTop + MyHeight / 2f);
+                    e.Graphics.RotateTransform(rotate);
+                    e.Graphics.DrawRectangle(pen, -MyWidth / 2f, -MyHeight / 2f, MyWidth, MyHeight);
+                    e.Graphics.ResetTransform();
                 }
             }
         }
 
         /// <summary>
-        /// The frame at a point of this layer, and the edges of it that the point lies on. Edges
+        /// The frame at a point of the picture, and the edges of it that the point lies on. Edges
         /// come first; inside, the smallest frame wins, so a frame within another can be reached.
         /// </summary>
         private TransParentPanel FrameAt(Point pt, out int edgeX, out int edgeY)
@@ -172,8 +182,8 @@ namespace Montage
 
                 // The point in the frame's own axes, about its centre.
                 double a = p.rotate * Math.PI / 180;
-                double dx = pt.X + Left - (p.MyLeft + p.MyWidth / 2.0);
-                double dy = pt.Y + Top - (p.MyTop + p.MyHeight / 2.0);
+                double dx = pt.X - (p.MyLeft + p.MyWidth / 2.0);
+                double dy = pt.Y - (p.MyTop + p.MyHeight / 2.0);
                 double u = dx * Math.Cos(a) + dy * Math.Sin(a);
                 double v = -dx * Math.Sin(a) + dy * Math.Cos(a);
 
@@ -236,36 +246,45 @@ namespace Montage
             MyTop = (int)Math.Round(cy - MyHeight / 2.0);
         }
 
-        protected override void OnMouseDown(MouseEventArgs e)
+        // The first layer alone follows the mouse, for every frame.
+        private bool TakesMouse()
         {
-            base.OnMouseDown(e);
+            return listPanels != null && listPanels[0] == this;
+        }
 
-            dragged = FrameAt(e.Location, out dragX, out dragY);
-            if (dragged != null)
+        private void Picture_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (TakesMouse())
             {
-                dragStart = e.Location;
-                frameStart = new Rectangle(dragged.MyLeft, dragged.MyTop, dragged.MyWidth, dragged.MyHeight);
+                dragged = FrameAt(e.Location, out dragX, out dragY);
+                if (dragged != null)
+                {
+                    dragStart = e.Location;
+                    frameStart = new Rectangle(dragged.MyLeft, dragged.MyTop, dragged.MyWidth, dragged.MyHeight);
+                }
             }
         }
 
-        protected override void OnMouseMove(MouseEventArgs e)
+        private void Picture_MouseMove(object sender, MouseEventArgs e)
         {
-            base.OnMouseMove(e);
+            if (!TakesMouse())
+            {
+                return;
+            }
 
             if (dragged == null)
             {
                 int ex, ey;
                 TransParentPanel p = FrameAt(e.Location, out ex, out ey);
-                Cursor = p == null ? Cursors.Default : (ex == 0 && ey == 0 ? Cursors.SizeAll : Cursors.Cross);
+                Parent.Cursor = p == null ? Cursors.Default : (ex == 0 && ey == 0 ? Cursors.SizeAll : Cursors.Cross);
                 return;
             }
             dragged.DragBy(new Size(e.X - dragStart.X, e.Y - dragStart.Y), dragX, dragY, frameStart);
-            Redraw();
+            dragged.Redraw();
         }
 
-        protected override void OnMouseUp(MouseEventArgs e)
+        private void Picture_MouseUp(object sender, MouseEventArgs e)
         {
-            base.OnMouseUp(e);
             dragged = null;
         }
     }

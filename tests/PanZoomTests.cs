@@ -335,20 +335,21 @@ public class PanZoomTests
             SetFrame(start, 20, 20, 100);
             SetFrame(end, 200, 150, 160);
 
-            // The start layer lies on top; the end frame is reached through it.
-            Drag(start, new Point(280, 195), new Point(290, 200));
+            // The picture hands the mouse to the frame under it.
+            PictureBox picture = Host.Get<PictureBox>(page, "pctPanZoom");
+            Drag(picture, new Point(280, 195), new Point(290, 200));
             AssertFrame(end, 210, 155, 160, 90, 0);
             AssertFrame(start, 20, 20, 100, 56, 0);
 
-            Drag(start, new Point(370, 200), new Point(390, 200));
+            Drag(picture, new Point(370, 200), new Point(390, 200));
             AssertFrame(end, 210, 150, 180, 101, 0);
         }
     }
 
-    static void Drag(Control layer, Point from, Point to)
+    static void Drag(Control picture, Point from, Point to)
     {
-        Host.Call(layer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
-        Host.Call(layer, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
-        Host.Call(layer, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        Host.Call(picture, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+        Host.Call(picture, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+        Host.Call(picture, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
     }
 }
