@@ -1458,6 +1458,9 @@ namespace Montage
                 Common.cVegas.UpdateUI();
                 pctPanZoom.Focus();
                 Refresh();
+                // Under Mono the picture's repaint (after Refresh, and after its resize in
+                // ShowPic) is still to come here; it is let through before the boxes go on it.
+                Application.DoEvents();
 
                 Common.WriteToLog("DrawFoundFaces = " + Common.DrawFoundFaces.ToString());
 
