@@ -295,7 +295,7 @@ namespace Montage
             this.lblWide.Location = new System.Drawing.Point(420, 10);
             this.lblWide.Name = "lblWide";
             this.lblWide.Size = new System.Drawing.Size(200, 20);
-            this.lblWide.Text = "Wide images, frame width %:";
+            this.lblWide.Text = "Wide images, width % (min, max):";
             // 
             // numWideMin
             // 
@@ -329,7 +329,7 @@ namespace Montage
             this.lblTall.Location = new System.Drawing.Point(420, 40);
             this.lblTall.Name = "lblTall";
             this.lblTall.Size = new System.Drawing.Size(200, 20);
-            this.lblTall.Text = "Tall images, frame width %:";
+            this.lblTall.Text = "Tall images, width % (min, max):";
             // 
             // numTallMin
             // 
