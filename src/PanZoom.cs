@@ -881,8 +881,10 @@ namespace Montage
         public void SetPanCrop(float Width, float Height, float CenterX, float CenterY,
             VideoMotionKeyframe keyframe, int Rotate)
         {
-            float CurrentWidth = System.Math.Abs((keyframe.TopRight.X - keyframe.TopLeft.X));
-            float CurrentHeight = System.Math.Abs((keyframe.BottomLeft.Y - keyframe.TopLeft.Y));
+            // The sides' lengths, which hold for a turned keyframe too (at 90 degrees the X and
+            // Y differences are 0).
+            float CurrentWidth = (float)System.Math.Sqrt(System.Math.Pow(keyframe.TopRight.X - keyframe.TopLeft.X, 2) + System.Math.Pow(keyframe.TopRight.Y - keyframe.TopLeft.Y, 2));
+            float CurrentHeight = (float)System.Math.Sqrt(System.Math.Pow(keyframe.BottomLeft.X - keyframe.TopLeft.X, 2) + System.Math.Pow(keyframe.BottomLeft.Y - keyframe.TopLeft.Y, 2));
             float ZoomWidth;
             float ZoomHeight;
             if (Width != 0)
