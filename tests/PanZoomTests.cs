@@ -191,6 +191,11 @@ public class PanZoomTests
         }
     }
 
+    static double Side(VideoMotionVertex a, VideoMotionVertex b)
+    {
+        return Math.Sqrt(Math.Pow(b.X - a.X, 2) + Math.Pow(b.Y - a.Y, 2));
+    }
+
     [Fact]
     public void SaveWritesTwoTurnedKeyframesThatComeBackOnSelection()
     {
@@ -208,8 +213,11 @@ public class PanZoomTests
                 SetFrame(start, 100, 50, 200);
                 SetFrame(end, 150, 150, 320);
                 Host.Get<NumericUpDown>(page, "numGreen").Value = 30;
+                Host.Get<NumericUpDown>(page, "numRed").Value = 90;
                 Assert.Equal(30, start.Rotate);
 
+                // Saved twice, the second time over the keyframes of the first.
+                Host.Get<Button>(page, "btnSave").PerformClick();
                 Host.Get<Button>(page, "btnSave").PerformClick();
 
                 VideoMotionKeyframes keyframes = evnt.VideoMotion.Keyframes;
@@ -217,9 +225,11 @@ public class PanZoomTests
                 Assert.Equal(0, keyframes[0].Position.Milliseconds);
                 Assert.Equal(4000, keyframes[1].Position.Milliseconds);
                 Assert.Equal(Math.PI / 6, keyframes[0].Rotation, 6);
-                Assert.Equal(0, keyframes[1].Rotation, 6);
-                Assert.Equal(320 / scale, keyframes[1].TopRight.X - keyframes[1].TopLeft.X, 0);
-                Assert.Equal(180 / scale, keyframes[1].BottomLeft.Y - keyframes[1].TopLeft.Y, 0);
+                Assert.Equal(Math.PI / 2, keyframes[1].Rotation, 6);
+                Assert.Equal(200 / scale, Side(keyframes[0].TopLeft, keyframes[0].TopRight), 0);
+                Assert.Equal(112.5 / scale, Side(keyframes[0].TopLeft, keyframes[0].BottomLeft), 0);
+                Assert.Equal(320 / scale, Side(keyframes[1].TopLeft, keyframes[1].TopRight), 0);
+                Assert.Equal(180 / scale, Side(keyframes[1].TopLeft, keyframes[1].BottomLeft), 0);
                 Assert.Equal(200 / scale, (keyframes[0].TopLeft.X + keyframes[0].BottomRight.X) / 2, 0);
                 Assert.True(evnt.ReduceInterlace);
 
@@ -228,8 +238,8 @@ public class PanZoomTests
                 Host.Select(page, 0);
                 AssertFrame(start, 100, 50, 200, 113, 2);
                 AssertFrame(end, 150, 150, 320, 180, 2);
-                Assert.Equal(30, start.Rotate);
                 Assert.Equal(30, Host.Get<NumericUpDown>(page, "numGreen").Value);
+                Assert.Equal(90, Host.Get<NumericUpDown>(page, "numRed").Value);
             }
         }
         finally
