@@ -98,12 +98,12 @@ static class Host
 
     public static void Call(object o, string method, params object[] args)
     {
-        Type t = o.GetType();
-        while (t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly) == null)
+        MethodInfo found = null;
+        for (Type t = o.GetType(); found == null; t = t.BaseType)
         {
-            t = t.BaseType;
+            found = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
         }
-        t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).Invoke(o, args);
+        found.Invoke(o, args);
     }
 
     // The Set Pan/Zoom page with its list refreshed; the first image is selected and scanned.

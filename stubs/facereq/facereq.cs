@@ -62,11 +62,12 @@ namespace tpp
 
         public static unsafe uint FindFaces(IntPtr handle, FACE* faces, int max)
         {
-            Bitmap image = State(handle).Image;
+            ImageState state = State(handle);
+            Bitmap image = state.Image;
             double scale = 1;
             int longest = Math.Max(image.Width, image.Height);
 
-            if (State(handle).Scale && longest > ScaledSize)
+            if (state.Scale && longest > ScaledSize)
             {
                 scale = (double)ScaledSize / longest;
             }
