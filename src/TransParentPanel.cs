@@ -83,7 +83,8 @@ namespace Montage
         }
 
         /// <summary>
-        /// The narrowest frame that is not blown up beyond PixZoom; PB shows below it.
+        /// The narrowest frame that is not blown up beyond PixZoom; PB shows below it while the
+        /// frame shows.
         /// </summary>
         public int PixWidth
         {
@@ -112,7 +113,7 @@ namespace Montage
         {
             if (PB != null)
             {
-                PB.Visible = myWidth < pixWidth;
+                PB.Visible = Visible && myWidth < pixWidth;
             }
         }
 
@@ -127,6 +128,7 @@ namespace Montage
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
+            ShowPixelate();
             Redraw();
         }
 

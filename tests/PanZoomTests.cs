@@ -178,11 +178,13 @@ public class PanZoomTests
                 }
             };
             closer.Start();
+            SetFrame(Host.Get<TransParentPanel>(page, "panelStart"), 100, 100, 80);
             Host.Select(page, 1);
             closer.Stop();
 
             Assert.Equal(1, dialogs);
             Assert.False(Host.Get<TransParentPanel>(page, "panelStart").Visible);
+            Assert.False(Host.Get<Label>(page, "lblPix").Visible);
             Assert.Equal(new Size(1, 1), Host.Get<PictureBox>(page, "pctPanZoom").Image.Size);
 
             vegas.Project.Tracks[0].Events.RemoveAt(0);
