@@ -249,7 +249,7 @@ namespace Montage
 
             // Faces wider than a third of the preview get a smaller multiplier, 2 to 5 instead of
             // 4 to 10.
-            if (((float)TrimArray[0].w * (float)ImPAR) > pctPanZoom.Width / 3)
+            if ((TrimArray[0].w * (float)ImPAR) > pctPanZoom.Width / 3)
             {
                 aMin = 2;
                 aMax = 5;
@@ -272,17 +272,17 @@ namespace Montage
 
 
             Size PotSize = new Size();
-            PotSize.Width = (int)(mySize.Width * Common.GetRandomNum(80, 100) / 100);
+            PotSize.Width = mySize.Width * Common.GetRandomNum(80, 100) / 100;
 
             Boolean ZoomDir = Common.GetZoomDir();
 
             // E.g. a 100 px face at ImPAR 0.5 with multiplier 6 gives 300. It is capped at 70% of
             // PotSize, then clamped to MinWidth..MaxWidth, so MinWidth wins over the cap.
-            int StartZoomWidth = (int)((float)TrimArray[0].w * ImPAR * Common.GetRandomNum(aMin, aMax));
+            int StartZoomWidth = (int)(TrimArray[0].w * ImPAR * Common.GetRandomNum(aMin, aMax));
 
             if (StartZoomWidth > PotSize.Width)
             {
-                StartZoomWidth = (int)((float)PotSize.Width * .7);
+                StartZoomWidth = (int)(PotSize.Width * .7);
             }
 
             Point StartFacePoint = new Point();
@@ -307,11 +307,11 @@ namespace Montage
 
             if (TrimCount > 1)
             {
-                EndZoomWidth = (int)((float)TrimArray[1].w * ImPAR * Common.GetRandomNum(aMin, aMax));
+                EndZoomWidth = (int)(TrimArray[1].w * ImPAR * Common.GetRandomNum(aMin, aMax));
 
                 if (EndZoomWidth > PotSize.Width)
                 {
-                    EndZoomWidth = (int)((float)PotSize.Width * .7);
+                    EndZoomWidth = (int)(PotSize.Width * .7);
 
                 }
 
@@ -628,8 +628,8 @@ namespace Montage
 
             Point MyNewPoint = new Point();
 
-            MyNewPoint.X = (int)((float)myPoint.X * ImPAR) + LeftAdjust;
-            MyNewPoint.Y = (int)((float)myPoint.Y * ImPAR) + TopAdjust;
+            MyNewPoint.X = (int)(myPoint.X * ImPAR) + LeftAdjust;
+            MyNewPoint.Y = (int)(myPoint.Y * ImPAR) + TopAdjust;
 
             return MyNewPoint;
         }
@@ -664,8 +664,8 @@ namespace Montage
             if (myLoc.X + myPanel.MyWidth > PicBoxLocation.X + pctPanZoom.Width) { myPanel.MyWidth = PicBoxLocation.X + pctPanZoom.Width - myLoc.X; }
             if (myLoc.Y + myPanel.MyHeight > PicBoxLocation.Y + pctPanZoom.Height) { myPanel.MyHeight = PicBoxLocation.Y + pctPanZoom.Height - myLoc.Y; }
 
-            myPanel.MyLeft = (int)myLoc.X;
-            myPanel.MyTop = (int)myLoc.Y;
+            myPanel.MyLeft = myLoc.X;
+            myPanel.MyTop = myLoc.Y;
             myPanel.Visible = true;
 
 
@@ -772,11 +772,11 @@ namespace Montage
 
             // E.g. a 1920-wide project with pixel aspect 1.0, ImPAR 0.25 and PixZoom 20 gives pX
             // 96 and pixWidth 384.
-            int pX = (int)((((VideoProperties)Common.cVegas.Project.Video).Width *
-                ((VideoProperties)Common.cVegas.Project.Video).PixelAspectRatio * ImPAR * Common.PixZoom) / 100d);
+            int pX = (int)((Common.cVegas.Project.Video.Width *
+                Common.cVegas.Project.Video.PixelAspectRatio * ImPAR * Common.PixZoom) / 100d);
 
-            this.pixWidth = (int)(((VideoProperties)Common.cVegas.Project.Video).Width *
-                ((VideoProperties)Common.cVegas.Project.Video).PixelAspectRatio * ImPAR) - pX;
+            this.pixWidth = (int)(Common.cVegas.Project.Video.Width *
+                Common.cVegas.Project.Video.PixelAspectRatio * ImPAR) - pX;
 
             this.panelEnd.PixWidth = this.pixWidth;
             this.panelStart.PixWidth = this.pixWidth;
@@ -847,13 +847,11 @@ namespace Montage
 
             // The center goes back to image pixels, e.g. left 50, width 200, ImPAR 0.5 gives (50 +
             // 100) / 0.5 = 300.
-            float CenterX = (float)((float)panelStart.MyLeft - (float)PicBoxLocation.X + ((float)panelStart.MyWidth / (float)2)) /
-                (float)ImPAR;
+            float CenterX = (panelStart.MyLeft - PicBoxLocation.X + panelStart.MyWidth / 2f) / (float)ImPAR;
 
-            float CenterY = (float)(((float)panelStart.MyTop - (float)PicBoxLocation.Y) + ((float)panelStart.MyHeight / (float)2)) /
-                (float)ImPAR;
+            float CenterY = (panelStart.MyTop - PicBoxLocation.Y + panelStart.MyHeight / 2f) / (float)ImPAR;
 
-            ZoomWidth = (float)((float)panelStart.MyWidth) / (float)ImPAR;
+            ZoomWidth = panelStart.MyWidth / (float)ImPAR;
 
             VideoMotionKeyframe keyframe2 = thisKeyframes[0];
             SetPanCrop(ZoomWidth, 0, CenterX, CenterY, keyframe2, panelStart.Rotate);
@@ -863,13 +861,11 @@ namespace Montage
             keyframe2 = new VideoMotionKeyframe(curEvent.Length);
             thisKeyframes.Add(keyframe2);
 
-            CenterX = (float)((float)panelEnd.MyLeft - (float)PicBoxLocation.X + ((float)panelEnd.MyWidth / (float)2)) /
-                (float)ImPAR;
+            CenterX = (panelEnd.MyLeft - PicBoxLocation.X + panelEnd.MyWidth / 2f) / (float)ImPAR;
 
-            CenterY = (float)(((float)panelEnd.MyTop - (float)PicBoxLocation.Y) + ((float)panelEnd.MyHeight / (float)2)) /
-                (float)ImPAR;
+            CenterY = (panelEnd.MyTop - PicBoxLocation.Y + panelEnd.MyHeight / 2f) / (float)ImPAR;
 
-            ZoomWidth = (float)((float)panelEnd.MyWidth) / (float)ImPAR;
+            ZoomWidth = panelEnd.MyWidth / (float)ImPAR;
             SetPanCrop(ZoomWidth, 0, CenterX, CenterY, keyframe2, panelEnd.Rotate);
         }
 
@@ -956,7 +952,6 @@ namespace Montage
 
                     chkImage = new Bitmap(curEvent.ActiveTake.MediaPath);
 
-                    VideoEvent ve = (VideoEvent)curEvent;
                     VideoStream vs = Common.GetActiveMediaStream(curEvent) as VideoStream;
 
                     // Rotating before measuring makes the size, ImPAR and face coordinates follow
@@ -1123,11 +1118,11 @@ namespace Montage
                 {
                     // pctPanZoom.Width / ImPAR is the image width in image pixels. E.g. 4000 wide
                     // with MinTrimPercent 5 gives 200, or 140 when doScale is set.
-                    int LimitSize = (int)((double)(pctPanZoom.Width / ImPAR) * Common.MinTrimPercent / 100d);
+                    int LimitSize = (int)(pctPanZoom.Width / ImPAR * Common.MinTrimPercent / 100d);
 
                     if (doScale)
                     {
-                        LimitSize = (int)((float)LimitSize * (float)0.7);
+                        LimitSize = (int)(LimitSize * 0.7f);
                     }
                     if (FaceArray[i].w <= LimitSize)
                     {
