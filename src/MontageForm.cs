@@ -91,16 +91,15 @@ namespace Montage
 			TabPage myTabPage = new TabPage(PageName);
 			tabControl.TabPages.Add(myTabPage);
 			myTabPage.AutoScroll = true;
-			System.Windows.Forms.UserControl mC = myForm;
-			mC.Visible = true;
+			myForm.Visible = true;
 			
 			//----Add the control to the tab page
-			myTabPage.Controls.Add(mC);
+			myTabPage.Controls.Add(myForm);
 
 			//Now Disable any non-licensed tabs
 			if (isActive == 0)
 			{
-				mC.Enabled = false;
+				myForm.Enabled = false;
 			}
 		}
 

@@ -59,80 +59,70 @@ namespace Montage
 
             if (File.Exists(myLogo))
             {
-                Bitmap LogoImage = new Bitmap(myLogo);
-                pctLOGO.Image = LogoImage;
+                pctLOGO.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/greenPix.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap LogoImage = new Bitmap(myLogo);
-                pctGreenPix.Image = LogoImage;
+                pctGreenPix.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/greenOK.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap LogoImage = new Bitmap(myLogo);
-                pctGreenOK.Image = LogoImage;
+                pctGreenOK.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/redPix.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap LogoImage = new Bitmap(myLogo);
-                pctRedPix.Image = LogoImage;
+                pctRedPix.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/redOK.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap LogoImage = new Bitmap(myLogo);
-                pctRedOK.Image = LogoImage;
+                pctRedOK.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/Save.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap bmpSave = new Bitmap(myLogo);
-                btnSave.Image = bmpSave;
+                btnSave.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/SavePrev.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap bmpSave = new Bitmap(myLogo);
-                btnPrev.Image = bmpSave;
+                btnPrev.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/SaveNext.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap bmpSave = new Bitmap(myLogo);
-                btnNext.Image = bmpSave;
+                btnNext.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/EndEqStart.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap bmpSave = new Bitmap(myLogo);
-                btnMatch.Image = bmpSave;
+                btnMatch.Image = new Bitmap(myLogo);
             }
 
             myLogo = Common.progPath + @"MontageMagic/Swap.png";
 
             if (File.Exists(myLogo))
             {
-                Bitmap bmpSave = new Bitmap(myLogo);
-                btnSwap.Image = bmpSave;
+                btnSwap.Image = new Bitmap(myLogo);
             }
 
             pctRedPix.Visible = false;
@@ -727,21 +717,11 @@ namespace Montage
             BottomLeft = AdjustPoint(myKeyframe.BottomLeft.X, myKeyframe.BottomLeft.Y, thisCenter, myKeyframe.Rotation);
             BottomRight = AdjustPoint(myKeyframe.BottomRight.X, myKeyframe.BottomRight.Y, thisCenter, myKeyframe.Rotation);
 
-            Size newPanSize = new Size();
+            myPanel.MyWidth = Convert.ToInt32((TopRight.X - TopLeft.X) * this.ImPAR);
+            myPanel.MyHeight = Convert.ToInt32((BottomLeft.Y - TopLeft.Y) * this.ImPAR);
 
-            newPanSize.Width = Convert.ToInt32((TopRight.X - TopLeft.X) * this.ImPAR);
-            newPanSize.Height = Convert.ToInt32((BottomLeft.Y - TopLeft.Y) * this.ImPAR);
-
-            myPanel.MyWidth = newPanSize.Width;
-            myPanel.MyHeight = newPanSize.Height;
-
-            Point newPanPoint = new Point();
-
-            newPanPoint.X = Convert.ToInt32((TopLeft.X * this.ImPAR) + PicBoxLocation.X);
-            newPanPoint.Y = Convert.ToInt32((TopLeft.Y * this.ImPAR) + PicBoxLocation.Y);
-
-            myPanel.MyLeft = newPanPoint.X;
-            myPanel.MyTop = newPanPoint.Y;
+            myPanel.MyLeft = Convert.ToInt32((TopLeft.X * this.ImPAR) + PicBoxLocation.X);
+            myPanel.MyTop = Convert.ToInt32((TopLeft.Y * this.ImPAR) + PicBoxLocation.Y);
             myPanel.Rotate = Convert.ToInt32(myKeyframe.Rotation * (180 / Math.PI));
             myPanel.Visible = true;
 
@@ -759,9 +739,7 @@ namespace Montage
                 return;
             }
 
-            Point CenterInPanBox = new Point();
-            CenterInPanBox.X = PicBoxLocation.X;
-            CenterInPanBox.Y = PicBoxLocation.Y;
+            Point CenterInPanBox = PicBoxLocation;
 
 
             // Exactly two keyframes is the shape setPanCropFromPanels leaves behind. With two, the
@@ -795,14 +773,12 @@ namespace Montage
             else
             {
                 SetStartEnd(ref Start, ref CenterStart, ref End, ref CenterEnd, thisSize, CenterInPanBox);
-                int r = 0;
-                int r2 = 0;
 
 
                 // The end panel is set up before the start panel. Each call ends in BringToFront,
                 // so the green start frame ends up on top of the red one.
-                setupPanel(panelEnd, Color.Red, Common.cVegas.Project.Video.Width, Common.cVegas.Project.Video.Height, (float)Common.cVegas.Project.Video.PixelAspectRatio, CenterEnd, End, r2);
-                setupPanel(panelStart, Color.LimeGreen, Common.cVegas.Project.Video.Width, Common.cVegas.Project.Video.Height, (float)Common.cVegas.Project.Video.PixelAspectRatio, CenterStart, Start, r);
+                setupPanel(panelEnd, Color.Red, Common.cVegas.Project.Video.Width, Common.cVegas.Project.Video.Height, (float)Common.cVegas.Project.Video.PixelAspectRatio, CenterEnd, End, 0);
+                setupPanel(panelStart, Color.LimeGreen, Common.cVegas.Project.Video.Width, Common.cVegas.Project.Video.Height, (float)Common.cVegas.Project.Video.PixelAspectRatio, CenterStart, Start, 0);
             }
 
 
@@ -1196,14 +1172,7 @@ namespace Montage
 
             // A 64-bit process (8-byte pointers) must call the facereq64 entry points; a 32-bit
             // process calls facereq.
-            if (IntPtr.Size == 8)
-            {
-                IsPtr64 = true;
-            }
-            else
-            {
-                IsPtr64 = false;
-            }
+            IsPtr64 = IntPtr.Size == 8;
 
             if (FaceArray == null)
             {
@@ -1584,16 +1553,14 @@ namespace Montage
         /// </summary>
         private void pctRedPix_DoubleClick(object sender, EventArgs e)
         {
-            Size mySize = new Size(this.pixWidth, 0);
-            panelEnd.DepixelateWidth = mySize.Width;
+            panelEnd.DepixelateWidth = this.pixWidth;
             panelEnd.Width = panelEnd.Width + 1;
             panelEnd.Width = panelEnd.Width - 1;
         }
 
         private void pctGreenPix_DoubleClick(object sender, EventArgs e)
         {
-            Size mySize = new Size(this.pixWidth, 0);
-            panelStart.DepixelateWidth = mySize.Width;
+            panelStart.DepixelateWidth = this.pixWidth;
             panelStart.Width = panelStart.Width + 1;
             panelStart.Width = panelStart.Width - 1;
         }
