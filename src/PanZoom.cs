@@ -12,7 +12,7 @@ namespace Montage
     public partial class PanZoom : UserControl
     {
         [DllImport("gdi32.dll")]
-        public static extern IntPtr DeleteObject(IntPtr hDc);
+        public static extern IntPtr DeleteObject(IntPtr hObject);
         private TrackEvent curEvent = null;
         private double ImPAR = 1;
         private int DisplayPicLeft;
@@ -571,8 +571,8 @@ namespace Montage
                             if (Common.ShowGroup)
                             {
                                 ZoomDir = false;
-                                Point zP = new Point(minxPoint.X + ((maxxPoint.X - minxPoint.X) / 2), (maxxPoint.Y + minxPoint.Y) / 2 + TrimArray[0].w);
-                                EndPosition = AdjustCenter(AdjustPositionForPictureBox(zP, PicBoxLocation.X, PicBoxLocation.Y), (int)(TrimArray[0].w / 2 * ImPAR));
+                                Point zoomPoint = new Point(minxPoint.X + ((maxxPoint.X - minxPoint.X) / 2), (maxxPoint.Y + minxPoint.Y) / 2 + TrimArray[0].w);
+                                EndPosition = AdjustCenter(AdjustPositionForPictureBox(zoomPoint, PicBoxLocation.X, PicBoxLocation.Y), (int)(TrimArray[0].w / 2 * ImPAR));
                                 RoundPicBox.Width = (int)(((maxxPoint.X - minxPoint.X) + (TrimArray[0].w * 2)) * ImPAR);
                                 RoundPicBox.Width = RoundPicBox.Width + ((pctPanZoom.Width - RoundPicBox.Width) / 2);
                             }
@@ -803,9 +803,9 @@ namespace Montage
             // then taken as the start frame.
             if (thisKeyframes.Count > 0)
             {
-                int num = thisKeyframes.Count;
+                int count = thisKeyframes.Count;
 
-                for (int i = 1; i < num; i++)
+                for (int i = 1; i < count; i++)
                 {
                     thisKeyframes.Remove(thisKeyframes[0]);
                 }
@@ -1048,17 +1048,17 @@ namespace Montage
             this.Height = this.Parent.Height - 2;
             this.Width = this.Parent.Width - 2;
 
-            int h = this.Height - lstEvents.Top - 2;
+            int size = this.Height - lstEvents.Top - 2;
 
-            if (h < 16) { h = 16; }
+            if (size < 16) { size = 16; }
 
-            lstEvents.Height = h;
+            lstEvents.Height = size;
 
-            h = this.Width - lblInfo.Left - 2;
+            size = this.Width - lblInfo.Left - 2;
 
-            if (h < 16) { h = 16; }
+            if (size < 16) { size = 16; }
 
-            lblInfo.Width = h;
+            lblInfo.Width = size;
 
             MaxWidth = this.Width - pctPanZoom.Left - 2;
             if (MaxWidth < 16) { MaxWidth = 16; }
@@ -1383,7 +1383,7 @@ namespace Montage
             // seconds.
             if (thisKeyframes.Count != 2) //if there isn't motion set then we scan for default
             {
-                DateTime botDate = DateTime.Now;
+                DateTime scanStart = DateTime.Now;
 
 
                 FaceCount = 0;
@@ -1393,7 +1393,7 @@ namespace Montage
                 // quality is 0 or less, but its time is still logged.
                 for (int i=0;i < 4;i++)
                 {
-                    DateTime botDate2 = DateTime.Now;
+                    DateTime passStart = DateTime.Now;
                     int qualToUse = Common.sScan[i];
 
                     if (doScale)
@@ -1412,11 +1412,11 @@ namespace Montage
                         }
                     }
 
-                    ScanComponent = DateTime.Now - botDate2;
+                    ScanComponent = DateTime.Now - passStart;
                     myRep += "\r\nScan " + (i + 1) + " time: " + ScanComponent.TotalSeconds + " Seconds";
                 }
 
-                totalTime = DateTime.Now - botDate;
+                totalTime = DateTime.Now - scanStart;
 
                 // Panels are placed only after scanning, because SetStartEnd reads TrimArray and
                 // TrimCount.
@@ -1504,20 +1504,20 @@ namespace Montage
         /// </summary>
         private void btnSwap_Click(object sender, EventArgs e)
         {
-            Point sL = new Point(panelStart.MyLeft, panelStart.MyTop);
-            Size sS = new Size(panelStart.MyWidth, panelStart.MyHeight);
-            int r1 = panelStart.Rotate;
+            Point startLocation = new Point(panelStart.MyLeft, panelStart.MyTop);
+            Size startSize = new Size(panelStart.MyWidth, panelStart.MyHeight);
+            int startRotate = panelStart.Rotate;
             panelStart.MyTop = panelEnd.MyTop;
             panelStart.MyLeft = panelEnd.MyLeft;
             panelStart.MyWidth = panelEnd.MyWidth;
             panelStart.MyHeight = panelEnd.MyHeight;
             panelStart.Rotate = panelEnd.Rotate;
 
-            panelEnd.MyLeft = sL.X;
-            panelEnd.MyTop = sL.Y;
-            panelEnd.MyWidth = sS.Width;
-            panelEnd.MyHeight = sS.Height;
-            panelEnd.Rotate = r1;
+            panelEnd.MyLeft = startLocation.X;
+            panelEnd.MyTop = startLocation.Y;
+            panelEnd.MyWidth = startSize.Width;
+            panelEnd.MyHeight = startSize.Height;
+            panelEnd.Rotate = startRotate;
             panelEnd.Width = panelEnd.Width + 1;
             panelEnd.Width = panelEnd.Width - 1;
         }
